@@ -24,27 +24,20 @@ namespace SyleTro
         Button btn_start;
         BackgroundWorker backgroundWorker;
         ComboBox ddl_select_export_format;
-        Label label6;
         System.Windows.Forms.TextBox txtbx_username;
         System.Windows.Forms.TextBox txtbx_password;
         Button btn_end;
         ComboBox cMode;
         System.Windows.Forms.TextBox txtStartTime;
-        ProgressBar progressBar1;
         TreeView tree;
         String destdir, resultJsonFolderPath;
-        public ArrayList srcMboxFiles;
         Boolean flag_result_json;
 
         string resultBaseFolderPath;
         string templateFolderPath;
         string lastResultPath;
         string selectedFormat;
-        string appTitle;
         int tabIndex;
-
-        // for exchange services
-        public IEWSClient Client { get;set; }
 
         /// <summary>
         /// Handles the wizard's main button. On the extraction tab it refuses to continue with an
@@ -60,7 +53,7 @@ namespace SyleTro
                 myTab.SelectedTab.Text = "Extraction";
                 string str = "درخت هیچ یک از پرونده‌های منبع را نشان نمی‌دهد!";
                 MessageBoxButtons messageButton = MessageBoxButtons.OK;
-                DialogResult dialogresult = MessageBox.Show(str, appTitle, messageButton, MessageBoxIcon.Exclamation);
+                DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Exclamation);
                 return;
             }
             if (tabIndex + 1 >= 5)
@@ -81,7 +74,7 @@ namespace SyleTro
 
                         string str = "لغو عملیات استخراج پرونده‌های صندوق پستی؟";
                         MessageBoxButtons messageButton = MessageBoxButtons.YesNo;
-                        DialogResult dialogresult = MessageBox.Show(str, appTitle, messageButton, MessageBoxIcon.Question);
+                        DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Question);
                         // Only sets a flag. The conversion threads are expected to poll
                         // StopConvert and exit on their own. Answering No clears any earlier
                         // request.
@@ -106,7 +99,7 @@ namespace SyleTro
                         {
                             String str = "Please select the mailbox file to convert!"; // Please select the mailbox file to convert!
                             MessageBoxButtons messageButton = MessageBoxButtons.OK;
-                            DialogResult dialogresult = MessageBox.Show(str, appTitle, messageButton, MessageBoxIcon.Exclamation);
+                            DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Exclamation);
                             return;
                         }
 
@@ -302,7 +295,7 @@ namespace SyleTro
                                     {
                                         String str = "Please select the saving directory!"; // Please select the saving directory!
                                         MessageBoxButtons messageButton = MessageBoxButtons.OK;
-                                        DialogResult dialogresult = MessageBox.Show(str, appTitle, messageButton, MessageBoxIcon.Exclamation);
+                                        DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Exclamation);
                                         return;
                                     }
 
@@ -322,11 +315,6 @@ namespace SyleTro
                                     string format = "yyyy_MMMM_dd-h_mm";
                                     string start_date = time.ToString(format);
                                     resultJsonFolderPath = resultBaseFolderPath + @"\" + @"result_" + start_date;
-                                    // A file named "result_<stamp>" is created, and then a
-                                    // directory is created under the same path with a trailing
-                                    // separator. The FileStream is never closed, so the file stays
-                                    // open.
-                                    FileStream resultFile = File.Create(resultJsonFolderPath);
                                     resultJsonFolderPath = resultBaseFolderPath + @"\" + @"result_" + start_date + @"\";
                                     System.IO.Directory.CreateDirectory(resultJsonFolderPath);
 
@@ -387,7 +375,7 @@ namespace SyleTro
                             prepareDestination();
                             String str = "Please select the destination folder!";
                             MessageBoxButtons messageButton = MessageBoxButtons.OK;
-                            DialogResult dialogresult = MessageBox.Show(str, appTitle, messageButton, MessageBoxIcon.Exclamation);
+                            DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Exclamation);
                             return;
                         }
                     }
@@ -399,6 +387,8 @@ namespace SyleTro
                     DialogResult res = MessageBox.Show(ex.ToString());
                 }
             }
+            else
+                changeTab(++tabIndex);
         }
 
         /// <summary>
@@ -417,7 +407,7 @@ namespace SyleTro
 
                 string str = "Are you sure you want to cancel, destroy and close the entire process?"; // Are you sure you want to cancel, destroy and close the entire process?
                 MessageBoxButtons messageButton = MessageBoxButtons.OK;
-                DialogResult dialogresult = MessageBox.Show(str, appTitle, messageButton, MessageBoxIcon.Exclamation);
+                DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Exclamation);
 
                 if (bgThread.IsAlive)
                     bgThread.Resume();
@@ -426,7 +416,7 @@ namespace SyleTro
             {
                 string str = "Are you sure you want to cancel, destroy and close the entire process?"; // Are you sure you want to cancel, destroy and close the entire process?
                 MessageBoxButtons messageButton = MessageBoxButtons.YesNo;
-                DialogResult dialogresult = MessageBox.Show(str, appTitle, messageButton, MessageBoxIcon.Question);
+                DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Question);
                 // With no worker thread, confirming moves the wizard back one tab.
                 if (dialogresult == DialogResult.Yes)
                 {

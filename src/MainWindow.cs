@@ -280,6 +280,7 @@ namespace SyleTro
             // The grid columns are added at runtime, after the registry step, so dataGridView1
             // starts with no columns until this line runs.
             dataGridView1.Columns.AddRange(dataGridViewTextBoxColumn1, dataGridViewTextBoxColumn2, dataGridViewButtonColumn1);
+            changeTab(tabIndex);
         }
         /// <summary>
         /// Chooses the edition from a registry key, then sets the window title and version label.

@@ -1,0 +1,9 @@
+namespace SyleTro
+{
+    /// <summary>
+    /// An entry of MainWindow's folderInfoList.
+    /// </summary>
+    public class FolderInfoClass
+    {
+    }
+}

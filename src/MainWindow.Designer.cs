@@ -110,7 +110,6 @@ namespace SyleTro
             this.cMode.SetBounds(130, 38, 300, 21);
             this.label13.Text = "Destination:";
             this.label13.Location = new System.Drawing.Point(10, 72);
-            this.txtStartTime.ReadOnly = true;
             this.txtStartTime.SetBounds(130, 68, 300, 21);
             this.button4.Text = "Browse...";
             this.button4.SetBounds(440, 67, 90, 23);

@@ -108,6 +108,8 @@ namespace SyleTro
             this.cMode.Items.AddRange(new object[] { "Standard", "CSV Analytics" });
             this.cMode.SelectedIndex = 0;
             this.cMode.SetBounds(130, 38, 300, 21);
+            this.ddl_select_export_format.SelectedIndexChanged += new System.EventHandler(this.ddl_select_export_format_SelectedIndexChanged);
+            this.cMode.SelectedIndexChanged += new System.EventHandler(this.ddl_select_export_format_SelectedIndexChanged);
             this.label13.Text = "Destination:";
             this.label13.Location = new System.Drawing.Point(10, 72);
             this.txtStartTime.SetBounds(130, 68, 300, 21);

@@ -63,6 +63,12 @@ namespace SyleTro
             selectedFormat = cMode.Text;
         }
 
+        // The export option and the mode are read as soon as the user changes them.
+        private void ddl_select_export_format_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            selectExportType(-1);
+        }
+
         private void button10_Click(object sender, EventArgs e)
         {
             if (openFileDialog1.ShowDialog(this) == DialogResult.OK)

@@ -66,7 +66,7 @@ namespace SyleTro.Tests
             using (FileStream stream = File.Create(path))
                 for (int i = 0; i < 2 + more; i++)
                 {
-                    BodyBuilder body = new BodyBuilder { TextBody = "Hello {Bob},\nsee the numbers." };
+                    BodyBuilder body = new BodyBuilder { TextBody = "Hello {Bob} & <team>,\nsee the numbers." };
                     if (i == 0)
                         body.Attachments.Add("data.txt", Encoding.ASCII.GetBytes("1,2"));
                     MimeMessage message = new MimeMessage { Body = body.ToMessageBody(), Date = new DateTimeOffset(2024, 1, 2, 3, 4, 5, TimeSpan.Zero) };

@@ -162,6 +162,34 @@ namespace SyleTro.Tests
                 Assert.Equal(new[] { "first/", "first/1.eml", "first/2.eml", "second/", "second/1.eml", "second/2.eml" }, archive.Entries.Select(e => e.FullName));
         }
 
+        [Fact]
+        public void EmailServerGetsAFolderForEachMailboxOverImap()
+        {
+            string name = "m" + Guid.NewGuid().ToString("N");
+            Field<System.Windows.Forms.TextBox>("txtbx_username").Text = "syletro";
+            Field<System.Windows.Forms.TextBox>("txtbx_password").Text = "syletro-pass";
+            Export(9, mailboxes: new[] { Mailbox(name) });
+            Assert.Empty(shown);
+            using (MailKit.Net.Imap.ImapClient imap = new MailKit.Net.Imap.ImapClient())
+            {
+                imap.Connect(ConfigurationManager.AppSettings["ImapServer"], 993, true);
+                imap.Authenticate("syletro", "syletro-pass");
+                MailKit.IMailFolder folder = imap.GetFolder(name);
+                folder.Open(MailKit.FolderAccess.ReadOnly);
+                Assert.Equal(new[] { "Report, \"Q1\"", "" }, Enumerable.Range(0, folder.Count).Select(i => folder.GetMessage(i).Subject));
+            }
+        }
+
+        [Fact]
+        public void EmailServerRefusesAWrongPasswordShownAndLogged()
+        {
+            Field<System.Windows.Forms.TextBox>("txtbx_username").Text = "syletro";
+            Field<System.Windows.Forms.TextBox>("txtbx_password").Text = "wrong";
+            string destination = Export(9);
+            Assert.Contains("Authentication failed.", shown.Single());
+            Assert.Contains("Error: Authentication failed.", Log(destination));
+        }
+
         string ExchangeFolder(string user, string folder) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ExchangeServer"], user, folder);
 
         [Fact]

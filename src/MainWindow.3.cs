@@ -65,11 +65,11 @@ namespace SyleTro
                     // start another thread.
                     if (btn_start.Text == "Start")
                     {
-                        // The worker is suspended while the confirmation dialog is open, so no
+                        // A live worker is suspended while the confirmation dialog is open, so no
                         // more files are processed until the user answers. Suspend and Resume are
                         // obsolete APIs. Every Suspend here must be followed by a Resume, or the
                         // thread stays frozen.
-                        if (bgThread != null)
+                        if (bgThread != null && bgThread.IsAlive)
                             bgThread.Suspend();
 
                         string str = "لغو عملیات استخراج پرونده‌های صندوق پستی؟";
@@ -83,7 +83,7 @@ namespace SyleTro
                         else
                             StopConvert = false;
 
-                        if (bgThread != null)
+                        if (bgThread != null && bgThread.IsAlive)
                             bgThread.Resume();
 
                     }
@@ -115,10 +115,9 @@ namespace SyleTro
                                 LogMessage("");
                             }
                             DateTime time = DateTime.Now;
-                            // "h" is the 12-hour clock with no AM/PM marker, so runs at 3:05 and
-                            // 15:05 on the same day both give a stamp like "2024_March_07-3_05".
-                            // Folder and file names built from this stamp can therefore clash.
-                            string format = "yyyy_MMMM_dd-h_mm";
+                            // "HH" is the 24-hour clock, so runs at 3:05 and 15:05 on the same day
+                            // give "2024_March_07-03_05" and "2024_March_07-15_05".
+                            string format = "yyyy_MMMM_dd-HH_mm";
                             string start_date = time.ToString(format);
                             string log_start = "Start: " + start_date; // Start:
                             LogMessage("-------------------------------------------------------------------------");
@@ -202,7 +201,7 @@ namespace SyleTro
                         if (choice_recovery == 19 || choice_recovery == 20 || choice_recovery == 21 || choice_recovery == 22 || choice_recovery == 23 || choice_recovery == 24 || choice_recovery == 25 || choice_recovery == 26 || choice_recovery == 27 || choice_recovery == 28)
                         {
                             DateTime time = DateTime.Now;
-                            string format = "yyyy_MMMM_dd-h_mm";
+                            string format = "yyyy_MMMM_dd-HH_mm";
                             string end_date = time.ToString(format);
                             // For these options the destination box is overwritten with the time
                             // stamp rather than a path.
@@ -257,7 +256,7 @@ namespace SyleTro
 
                                 // This chain starts a new if rather than continuing the one above.
                                 // Options 0 and 14 match neither chain, so under "CSV Analytics"
-                                // bgThread keeps whatever value it had before.
+                                // no thread is assigned and nothing starts.
                                 if (choice_recovery == 11)
                                     bgThread = new Thread(convertMboxToHtmlThread);
                                 else if (choice_recovery == 12)// for *mbox*
@@ -267,7 +266,7 @@ namespace SyleTro
                                 else if (choice_recovery == 15)
                                 {
                                     DateTime time = DateTime.Now;
-                                    string format = "yyyy_MMMM_dd-h_mm";
+                                    string format = "yyyy_MMMM_dd-HH_mm";
                                     string start_date = time.ToString(format);
                                     templateFolderPath = txtStartTime.Text;
                                     // Templates go to a time-stamped subfolder of the chosen
@@ -312,7 +311,7 @@ namespace SyleTro
                                     }
 
                                     DateTime time = DateTime.Now;
-                                    string format = "yyyy_MMMM_dd-h_mm";
+                                    string format = "yyyy_MMMM_dd-HH_mm";
                                     string start_date = time.ToString(format);
                                     resultJsonFolderPath = resultBaseFolderPath + @"\" + @"result_" + start_date;
                                     resultJsonFolderPath = resultBaseFolderPath + @"\" + @"result_" + start_date + @"\";
@@ -327,9 +326,9 @@ namespace SyleTro
                                     bgThread = new Thread(convertMboxToAnalyticsResultThread);
                                 }
 
-                                // The controls are locked only if a thread was assigned. Start is
-                                // still called without that check, so a null bgThread throws
-                                // NullReferenceException, and the outer catch shows it.
+                                // The controls are locked and the thread started only if a thread
+                                // was assigned. Each run clears bgThread at its end, so a thread is
+                                // never started twice.
                                 if (bgThread != null)
                                 {
                                     btn_start.Text = "Start";
@@ -340,11 +339,9 @@ namespace SyleTro
                                     label6.Visible = false;
 
                                     cMode.Enabled = false;
-                                }
 
-                                // bgThread may still hold an earlier, already finished thread.
-                                // Calling Start on it again throws ThreadStateException.
-                                bgThread.Start();
+                                    bgThread.Start();
+                                }
                             }
                             else if (selectedFormat == "Standard")
                             {
@@ -363,9 +360,9 @@ namespace SyleTro
                                     label6.Visible = false;
 
                                     cMode.Enabled = false;
-                                }
 
-                                bgThread.Start();
+                                    bgThread.Start();
+                                }
                             }
                         }
                         else
@@ -392,9 +389,9 @@ namespace SyleTro
         }
 
         /// <summary>
-        /// With a worker thread present, the dialog has only an OK button and its answer is
-        /// ignored. The thread is suspended while the dialog is open and then resumed. The thread
-        /// is resumed only if it is still alive.
+        /// With a worker thread present, confirming asks the thread to stop. The thread is
+        /// suspended while the dialog is open and then resumed. The thread is resumed only if it
+        /// is still alive.
         /// </summary>
         private void btn_end_Click(object sender, EventArgs e)
         {
@@ -406,8 +403,10 @@ namespace SyleTro
                     bgThread.Suspend();
 
                 string str = "Are you sure you want to cancel, destroy and close the entire process?"; // Are you sure you want to cancel, destroy and close the entire process?
-                MessageBoxButtons messageButton = MessageBoxButtons.OK;
-                DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Exclamation);
+                MessageBoxButtons messageButton = MessageBoxButtons.YesNo;
+                DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Question);
+                if (dialogresult == DialogResult.Yes)
+                    StopConvert = true;
 
                 if (bgThread.IsAlive)
                     bgThread.Resume();

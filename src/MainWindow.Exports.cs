@@ -291,7 +291,7 @@ namespace SyleTro
         // One data file for the run, a folder in it for each mailbox.
         private void ExportToDataFile(string extension)
         {
-            string path = Path.Combine(txtStartTime.Text, DateTime.Now.ToString("yyyy_MMMM_dd-h_mm") + extension);
+            string path = Path.Combine(txtStartTime.Text, DateTime.Now.ToString("yyyy_MMMM_dd-HH_mm") + extension);
             using (personalStorage = PersonalStorage.Create(path))
                 RunExport((message, name) => pstFolder.AddMessage(message), mailbox => pstFolder = personalStorage.RootFolder.AddSubFolder(mailbox));
         }

@@ -22,6 +22,19 @@ namespace SyleTro.Tests
             Assert.Equal("data.txt", message.Attachments.Cast<MimePart>().Single().FileName);
         }
 
+        [Theory]
+        [InlineData(0, "CSV Analytics")]
+        [InlineData(1, "Standard")]
+        public void AnOptionThatTheModeDoesNotMapStartsNothingAfterARun(int option, string mode)
+        {
+            Export(14, "Standard");
+            Field<System.Windows.Forms.ComboBox>("ddl_select_export_format").SelectedIndex = option;
+            Field<System.Windows.Forms.ComboBox>("cMode").SelectedItem = mode;
+            Click();
+            Assert.Empty(shown);
+            Assert.Equal("[477]", Field<System.Windows.Forms.Button>("btn_start").Text);
+        }
+
         [Fact]
         public void HtmlUnderStandardHasTheHeadersAndTheEscapedText()
         {

@@ -159,7 +159,7 @@ namespace SyleTro
             ref string selfClosingDriveImagePrefix
         ){
             if (
-                 this.cb1c8ae6393a70278bca64c69d85e9ef0 == 0
+                 this.imageTagPrefixSet == 0
             ){
                 cidImagePrefix = 
                      A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(26353);
@@ -177,7 +177,7 @@ namespace SyleTro
                      A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(26495);
             }  else 
             if (
-                 this.cb1c8ae6393a70278bca64c69d85e9ef0 == 1
+                 this.imageTagPrefixSet == 1
             ){
                 cidImagePrefix = 
                      A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(26526);
@@ -193,7 +193,7 @@ namespace SyleTro
                      A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(26669);
             }  else 
             if (
-                 this.cb1c8ae6393a70278bca64c69d85e9ef0 == 2
+                 this.imageTagPrefixSet == 2
             ){
                 cidImagePrefix = 
                      A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(26686);
@@ -209,7 +209,7 @@ namespace SyleTro
                      A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(26801);
             }  else 
             if (
-                 this.cb1c8ae6393a70278bca64c69d85e9ef0 == 3
+                 this.imageTagPrefixSet == 3
             ){
                 cidImagePrefix = 
                      A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(26818);
@@ -225,7 +225,7 @@ namespace SyleTro
                      A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(26969);
             }  else 
             if (
-                 this.cb1c8ae6393a70278bca64c69d85e9ef0 == 4
+                 this.imageTagPrefixSet == 4
             ){
                 cidImagePrefix = 
                      A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(26988);
@@ -240,7 +240,7 @@ namespace SyleTro
                 selfClosingDriveImagePrefix = A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(27050);
             }  else 
             if (
-                 this.cb1c8ae6393a70278bca64c69d85e9ef0 == 5
+                 this.imageTagPrefixSet == 5
             ){
                 cidImagePrefix = 
                      A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(27069);
@@ -255,7 +255,7 @@ namespace SyleTro
                 selfClosingDriveImagePrefix = A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(27050);
             }  else 
             if (
-                 this.cb1c8ae6393a70278bca64c69d85e9ef0 == 6
+                 this.imageTagPrefixSet == 6
             ){
                 cidImagePrefix = 
                      A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(27145);

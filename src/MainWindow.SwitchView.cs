@@ -35,7 +35,7 @@ namespace SyleTro
 						label2.Visible = false;
 						panel7.Visible = false;
 						btn_start.Visible = false;
-						bool flag = this.c1c0fa582dc68538bc631c434bdd8f0a2();
+						bool flag = this.FillFolderTree();
 						return;
 					}
 					else
@@ -67,7 +67,7 @@ namespace SyleTro
 					// Called from a background thread, the same method is queued onto the
 					// interface thread with the same mode, and Invoke blocks until it has run
 					// there.
-					MainWindow.c629a71753d5b2fe368b296e2fb4e2f56 method = new MainWindow.c629a71753d5b2fe368b296e2fb4e2f56(this.SwitchView);
+					MainWindow.SwitchViewHandler method = new MainWindow.SwitchViewHandler(this.SwitchView);
 					object[] args = new object[]
 					{
 						mode

@@ -6,9 +6,9 @@ namespace SyleTro
 {
     public partial class MainWindow
     {
-        private delegate void c629a71753d5b2fe368b296e2fb4e2f56(int mode);
+        private delegate void SwitchViewHandler(int mode);
 
-        private int cb1c8ae6393a70278bca64c69d85e9ef0;
+        private int imageTagPrefixSet;
 
         /// <summary>
         /// Shows the wizard's stage: 0 the welcome, 1 the source mailbox files, 2 the step before
@@ -37,7 +37,7 @@ namespace SyleTro
         /// Fills the folder tree with one node for each selected mailbox file and shows the main
         /// button again. Returns whether the tree holds any node.
         /// </summary>
-        private bool c1c0fa582dc68538bc631c434bdd8f0a2()
+        private bool FillFolderTree()
         {
             tree.Nodes.Clear();
             foreach (string file in srcMboxFiles)

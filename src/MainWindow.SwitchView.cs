@@ -35,7 +35,7 @@ namespace SyleTro
 						label2.Visible = false;
 						panel7.Visible = false;
 						btn_start.Visible = false;
-						bool flag = this.FillFolderTree();
+						this.FillFolderTree();
 						return;
 					}
 					else
@@ -50,11 +50,9 @@ namespace SyleTro
 							btn_start.Text = A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(477);
 							// Only output formats 22, 23 and 24 let the checkbox change the button
 							// caption; for others it keeps the text set just above.
-							bool flag2 = this.choice_recovery == 22 || this.choice_recovery == 23 || this.choice_recovery == 24;
-							if (flag2)
+							if (this.choice_recovery == 22 || this.choice_recovery == 23 || this.choice_recovery == 24)
 							{
-								bool @checked = this.checkBox1.Checked;
-								if (@checked)
+								if (this.checkBox1.Checked)
 								{
 									btn_start.Text = A.c3a689c7ed66090ab524c67e04f2ea847.c902b842a0fd24fe345e64345abdc654d(494);
 								}
@@ -67,13 +65,7 @@ namespace SyleTro
 					// Called from a background thread, the same method is queued onto the
 					// interface thread with the same mode, and Invoke blocks until it has run
 					// there.
-					MainWindow.SwitchViewHandler method = new MainWindow.SwitchViewHandler(this.SwitchView);
-					object[] args = new object[]
-					{
-						mode
-					};
-					object[] array = args;
-					base.Invoke(method, array);
+					base.Invoke(new SwitchViewHandler(this.SwitchView), mode);
 				}
 			}
 			catch

@@ -97,7 +97,7 @@ namespace SyleTro
                        
                         if (srcMboxFiles.Count == 0)
                         {
-                            String str = "Please select the mailbox file to convert!"; // Please select the mailbox file to convert!
+                            String str = "Please select the mailbox file to convert!";
                             MessageBoxButtons messageButton = MessageBoxButtons.OK;
                             DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Exclamation);
                             return;
@@ -119,7 +119,7 @@ namespace SyleTro
                             // give "2024_March_07-03_05" and "2024_March_07-15_05".
                             string format = "yyyy_MMMM_dd-HH_mm";
                             string start_date = time.ToString(format);
-                            string log_start = "Start: " + start_date; // Start:
+                            string log_start = "Start: " + start_date;
                             LogMessage("-------------------------------------------------------------------------");
                             LogMessage(log_start);
                             LogMessage("-------------------------------------------------------------------------");
@@ -127,39 +127,39 @@ namespace SyleTro
                             // their export; 17 to 28 are logged only by number. Any other value
                             // writes no type line.
                             if (choice_recovery == 0)
-                                LogMessage("Recovery type is: Export from local folder to HTML."); // Recovery type is: Export from local folder to HTML.
+                                LogMessage("Recovery type is: Export from local folder to HTML.");
                             else if (choice_recovery == 1)
-                                LogMessage("Recovery type is: Export from local folder to DOCX."); // Recovery type is: Export from local folder to DOCX.
+                                LogMessage("Recovery type is: Export from local folder to DOCX.");
                             else if (choice_recovery == 2)
-                                LogMessage("Recovery type is: Export from local folder to RTF."); // Recovery type is: Export from local folder to RTF.
+                                LogMessage("Recovery type is: Export from local folder to RTF.");
                             else if (choice_recovery == 3)
-                                LogMessage("Recovery type is: Export from local folder to TXT."); // Recovery type is: Export from local folder to TXT.
+                                LogMessage("Recovery type is: Export from local folder to TXT.");
                             else if (choice_recovery == 4)
-                                LogMessage("Recovery type is: Export from local folder to JSON."); // Recovery type is: Export from local folder to JSON.
+                                LogMessage("Recovery type is: Export from local folder to JSON.");
                             else if (choice_recovery == 5)
-                                LogMessage("Recovery type is: Export from local folder to JSON + source files."); // Recovery type is: Export from local folder to JSON + source files.
+                                LogMessage("Recovery type is: Export from local folder to JSON + source files.");
                             else if (choice_recovery == 6)
-                                LogMessage("Recovery type is: Export from local folder to Outlook MSG."); // Recovery type is: Export from local folder to Outlook MSG.
+                                LogMessage("Recovery type is: Export from local folder to Outlook MSG.");
                             else if (choice_recovery == 7)
-                                LogMessage("Recovery type is: Export from local folder to Outlook MSG + source files."); // Recovery type is: Export from local folder to Outlook MSG + source files.
+                                LogMessage("Recovery type is: Export from local folder to Outlook MSG + source files.");
                             else if (choice_recovery == 8)
-                                LogMessage("Recovery type is: Export from local folder to Outlook PST."); // Recovery type is: Export from local folder to Outlook PST.
+                                LogMessage("Recovery type is: Export from local folder to Outlook PST.");
                             else if (choice_recovery == 9)
-                                LogMessage("Recovery type is: Export from local folder to email server."); // Recovery type is: Export from local folder to email server.
+                                LogMessage("Recovery type is: Export from local folder to email server.");
                             else if (choice_recovery == 10)
-                                LogMessage("Recovery type is: Export from local folder to Exchange mailbox."); // Recovery type is: Export from local folder to Exchange mailbox.
+                                LogMessage("Recovery type is: Export from local folder to Exchange mailbox.");
                             else if (choice_recovery == 11)
-                                LogMessage("Recovery type is: Export from local folder to PDF."); // Recovery type is: Export from local folder to PDF.
+                                LogMessage("Recovery type is: Export from local folder to PDF.");
                             else if (choice_recovery == 12)
-                                LogMessage("Recovery type is: Export from local folder to MBOX."); // Recovery type is: Export from local folder to MBOX.
+                                LogMessage("Recovery type is: Export from local folder to MBOX.");
                             else if (choice_recovery == 13)
-                                LogMessage("Recovery type is: Export from local folder to Outlook OST."); // Recovery type is: Export from local folder to Outlook OST.
+                                LogMessage("Recovery type is: Export from local folder to Outlook OST.");
                             else if (choice_recovery == 14)
-                                LogMessage("Recovery type is: Export from local folder to Eml."); // Recovery type is: Export from local folder to Eml.
+                                LogMessage("Recovery type is: Export from local folder to Eml.");
                             else if (choice_recovery == 15)
-                                LogMessage("Recovery type is: Export from local folder to Eml Template."); // Recovery type is: Export from local folder to Eml Template.
+                                LogMessage("Recovery type is: Export from local folder to Eml Template.");
                             else if (choice_recovery == 16)
-                                LogMessage("Recovery type is: Create, Compress and Encrypt a Zip file"); // Recovery type is: Create, Compress and Encrypt a Zip file
+                                LogMessage("Recovery type is: Create, Compress and Encrypt a Zip file");
                             else if (choice_recovery == 17)
                                 LogMessage("Recovery type is: option 17.");
                             else if (choice_recovery == 18)
@@ -236,7 +236,7 @@ namespace SyleTro
                                 // Option 17 is left out because it builds its own folder under
                                 // resultBaseFolderPath further down.
                                 if (!System.IO.Directory.Exists(txtStartTime.Text) && choice_recovery != 17)
-                                { System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(txtStartTime.Text); }
+                                { System.IO.Directory.CreateDirectory(txtStartTime.Text); }
                                 if (choice_recovery == 2 || choice_recovery == 3) // for RTF Export and for TXT Export only
                                     bgThread = new Thread(convertMboxToHtmlThread);
                                 else if (choice_recovery == 1) // for DOCX
@@ -275,7 +275,7 @@ namespace SyleTro
                                     // appends a second "\convert".
                                     templateFolderPath = templateFolderPath + @"\" + start_date + @"\";
                                     txtStartTime.Text = txtStartTime.Text + @"\convert";
-                                    System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(txtStartTime.Text);
+                                    System.IO.Directory.CreateDirectory(txtStartTime.Text);
                                     bgThread = new Thread(convertMboxToEmailTemplateResultThread);
                                 }
                                 else if (choice_recovery == 16) // for *ZIP*
@@ -292,7 +292,7 @@ namespace SyleTro
                                     // has been picked. Without it, option 17 stops here.
                                     if (flag_result_json == false)
                                     {
-                                        String str = "Please select the saving directory!"; // Please select the saving directory!
+                                        String str = "Please select the saving directory!";
                                         MessageBoxButtons messageButton = MessageBoxButtons.OK;
                                         DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Exclamation);
                                         return;
@@ -302,7 +302,7 @@ namespace SyleTro
                                     {
                                         try
                                         {
-                                            DirectoryInfo dir = System.IO.Directory.CreateDirectory(resultBaseFolderPath);
+                                            System.IO.Directory.CreateDirectory(resultBaseFolderPath);
                                         }
                                         catch
                                         {
@@ -313,7 +313,6 @@ namespace SyleTro
                                     DateTime time = DateTime.Now;
                                     string format = "yyyy_MMMM_dd-HH_mm";
                                     string start_date = time.ToString(format);
-                                    resultJsonFolderPath = resultBaseFolderPath + @"\" + @"result_" + start_date;
                                     resultJsonFolderPath = resultBaseFolderPath + @"\" + @"result_" + start_date + @"\";
                                     System.IO.Directory.CreateDirectory(resultJsonFolderPath);
 
@@ -381,7 +380,7 @@ namespace SyleTro
                 {
                     // Any failure while starting, including a thread or worker that cannot start,
                     // is shown as the full exception text in an untitled message box.
-                    DialogResult res = MessageBox.Show(ex.ToString());
+                    MessageBox.Show(ex.ToString());
                 }
             }
             else
@@ -402,7 +401,7 @@ namespace SyleTro
                 if (bgThread.IsAlive)
                     bgThread.Suspend();
 
-                string str = "Are you sure you want to cancel, destroy and close the entire process?"; // Are you sure you want to cancel, destroy and close the entire process?
+                string str = "Are you sure you want to cancel, destroy and close the entire process?";
                 MessageBoxButtons messageButton = MessageBoxButtons.YesNo;
                 DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Question);
                 if (dialogresult == DialogResult.Yes)
@@ -413,7 +412,7 @@ namespace SyleTro
             }
             else
             {
-                string str = "Are you sure you want to cancel, destroy and close the entire process?"; // Are you sure you want to cancel, destroy and close the entire process?
+                string str = "Are you sure you want to cancel, destroy and close the entire process?";
                 MessageBoxButtons messageButton = MessageBoxButtons.YesNo;
                 DialogResult dialogresult = MessageBox.Show(str, windowTitle, messageButton, MessageBoxIcon.Question);
                 // With no worker thread, confirming moves the wizard back one tab.
